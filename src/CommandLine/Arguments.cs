@@ -55,7 +55,7 @@ namespace CommandLine {
         /// numbered.
         /// </summary>
         static Regex ExpParseArgs = new Regex(
-               REGEX_CMDPARAM + OR + REGEX_CMDPARAM2 + OR + REGEX_STR + OR + REGEX_CMD + OR + REGEX_PARAM,
+               REGEX_CMDPARAM + OR + REGEX_CMDPARAM2 + OR + REGEX_STR + OR + "^" + REGEX_PARAM + OR + REGEX_CMD + OR + REGEX_PARAM,
             RegexOptions.CultureInvariant | RegexOptions.ExplicitCapture);
 
         string mExeCommand = null;
@@ -96,23 +96,21 @@ namespace CommandLine {
         public ArgCmdList AllCommands {
             get {
                 ArgCmdList list = new ArgCmdList();
-                // Cmd and Data start as "" and the parser never sets them to null, so AllCommands
-                // and AllParams only find entries built with null from outside.
-                foreach (ArgCmd o in this) { if ((o.Cmd != null) && (o.Data == null)) { list.Add(o); } }
+                foreach (ArgCmd o in this) { if (!string.IsNullOrEmpty(o.Cmd) && string.IsNullOrEmpty(o.Data)) { list.Add(o); } }
                 return list;
             }
         }
         public ArgCmdList AllParams {
             get {
                 ArgCmdList list = new ArgCmdList();
-                foreach (ArgCmd o in this) { if ((o.Cmd == null) && (o.Data != null)) { list.Add(o); } }
+                foreach (ArgCmd o in this) { if (string.IsNullOrEmpty(o.Cmd) && !string.IsNullOrEmpty(o.Data)) { list.Add(o); } }
                 return list;
             }
         }
         public ArgCmdList AllCommandParams {
             get {
                 ArgCmdList list = new ArgCmdList();
-                foreach (ArgCmd o in this) { if ((o.Cmd != null) && (o.Data != null)) { list.Add(o); } }
+                foreach (ArgCmd o in this) { if (!string.IsNullOrEmpty(o.Cmd) && !string.IsNullOrEmpty(o.Data)) { list.Add(o); } }
                 return list;
             }
         }
