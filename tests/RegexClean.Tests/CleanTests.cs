@@ -12,7 +12,12 @@ namespace RegexClean.Tests {
                 Directory.CreateDirectory(Path.Combine(dir, "sub"));
                 foreach (string f in new[] { a, b, c }) { File.WriteAllText(f, ""); }
 
-                var (exitCode, output) = Child.RunRegexClean(@"-m=\.tmp$", "-s=" + dir);
+                // A pattern after a space is no value of -m: an argument error, and nothing goes.
+                var (exitCode, output) = Child.RunRegexClean("-m", @"\.tmp$", "-s=" + dir);
+                Assert.Equal(255, exitCode);
+                Assert.True(File.Exists(b));
+
+                (exitCode, output) = Child.RunRegexClean(@"-m=\.tmp$", "-s=" + dir);
                 Assert.Equal(0, exitCode);
                 Assert.Contains("Deleting File:" + a, output);
                 Assert.False(File.Exists(a));
