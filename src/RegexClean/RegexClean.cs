@@ -49,7 +49,7 @@ namespace RegexClean {
                     startDirArg = new ArgCmd("", Environment.CurrentDirectory); // set the default to the CurrentDirectory
                 }
                 if (object.ReferenceEquals(matchCmdArg, null) || string.IsNullOrEmpty(matchCmdArg.Data)) {
-                    throw new ArgumentException(string.Format("A match argument is required (-m or -match).")); // Match Argument is required
+                    throw new ArgumentException("A match argument is required (-m or -match)."); // Match Argument is required
                 }
                 if (!object.ReferenceEquals(recursiveArg, null)) { recursive = SearchOption.AllDirectories; }
                 if (!object.ReferenceEquals(quietModeArg, null)) { bQuiteMode = true; }
